@@ -1,0 +1,9 @@
+namespace GeneticLibrary
+{
+	/// <summary>
+	/// Summary description for IPopulation.
+	/// </summary>
+	public interface IPopulation
+	{
+	}
+}
