@@ -54,7 +54,7 @@ namespace GeneticLibrary
 
 		public virtual void DecodeChromsome(){
 			string chromosome="";
-			for(int i = 0;i<5;i++){
+			for(int i = 0;i<_genes;i++){
 				chromosome = _chromosome.Substring(i*_precision,_precision);
 				_values[i]=_binaryChromosome.DecodeChromosome(chromosome);
 			}
@@ -75,6 +75,7 @@ namespace GeneticLibrary
 					continue;
 
 				chromosomeArray[positionInString] = Mutation.MutateBit(chromosomeArray[positionInString]);
+				alreadyMutatedCharArray.Add(positionInString);
 				i++;
 			}
 
