@@ -6,7 +6,7 @@ using GeneticLibrary;
 namespace GeneticLibrary.Tests
 {
 	/// <summary>
-	/// Summary description for Individual: one gene of three bits or more, its punishment the sum of its genes.
+	/// Summary description for Individual: genes of three bits, its punishment the sum of its genes.
 	/// </summary>
 	public class Individual:BinaryIndividual
 	{
