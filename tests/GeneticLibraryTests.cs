@@ -1,8 +1,6 @@
 using System.Collections;
 using Xunit;
 
-using GeneticLibrary;
-
 namespace GeneticLibrary.Tests
 {
 	/// <summary>
