@@ -23,7 +23,7 @@ namespace GeneticLibrary
 		{
 			_precision=Precision;
 			_binaryChromosome = new BinaryChromosome(Precision,Max,Min);
-			_random = new Random((int)(DateTime.Today.Ticks%Int32.MaxValue));
+			_random = new Random();
 			_genes=Genes;
 			_numberOfMutations=NumberOfMutations;
 			_values = new int[Genes];

@@ -72,6 +72,16 @@ namespace GeneticLibrary.Tests
 			Individual individual = new Individual("000000000000000",5,7,0);
 			individual.Mutate();
 			Assert.Equal("111111111111111",individual.Chromosome);
+
+			ArrayList mutants = new ArrayList();
+			for(int i = 0;i<10;i++){
+				Individual single = new Individual("0",5,7,0);
+				single.Chromosome="000000000000000";
+				single.Mutate();
+				if(!mutants.Contains(single.Chromosome))
+					mutants.Add(single.Chromosome);
+			}
+			Assert.True(mutants.Count>1);
 		}
 
 		[Fact]
