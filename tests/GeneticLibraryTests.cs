@@ -73,6 +73,7 @@ namespace GeneticLibrary.Tests
 			individual.Mutate();
 			Assert.Equal("111111111111111",individual.Chromosome);
 
+			// Built from one bit, each individual flips one bit; the individuals must not all flip the same one.
 			ArrayList mutants = new ArrayList();
 			for(int i = 0;i<10;i++){
 				Individual single = new Individual("0",5,7,0);
