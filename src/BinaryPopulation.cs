@@ -8,7 +8,7 @@ namespace GeneticLibrary
 	public class BinaryPopulation:IPopulation
 	{
 		protected IndividualCollection _individualCollection = new IndividualCollection();
-		protected GeneticOperators.BinaryChromosome _binaryChromosome = new GeneticOperators.BinaryChromosome(42,Convert.ToInt32(Math.Pow(2,3)-1),0);
+		protected GeneticOperators.BinaryChromosome _binaryChromosome = new GeneticOperators.BinaryChromosome(42,Convert.ToInt32(Math.Pow(2,_precision)-1),0);
 
 		private int _populationSize;
 		private double _selectionPercent;
