@@ -77,7 +77,7 @@ namespace GeneticLibrary
 		public void Selection(){
 			
 			int child, parentA, parentB, candidate;
-			int worstParent, worstUncle;
+			int mateA, mateB;
 
 			for(int i = 0;i<_selectionPercent*_populationSize;i++){
 
@@ -96,25 +96,25 @@ namespace GeneticLibrary
 
 				if(((BinaryIndividual)this[parentA]).Punishment >= ((BinaryIndividual)this[parentB]).Punishment && ((BinaryIndividual)this[parentA]).Punishment >= ((BinaryIndividual)this[candidate]).Punishment){
 					child = parentA;
-					worstParent = parentB;
-					worstUncle = candidate;
+					mateA = parentB;
+					mateB = candidate;
 				}
 				else{
 					if(((BinaryIndividual)this[parentB]).Punishment >= ((BinaryIndividual)this[parentA]).Punishment && ((BinaryIndividual)this[parentB]).Punishment >= ((BinaryIndividual)this[candidate]).Punishment){
 						child = parentB;
-						worstParent = parentA;
-						worstUncle = candidate;
+						mateA = parentA;
+						mateB = candidate;
 					}	
 					else{
 						child = candidate;
-						worstParent = parentA;
-						worstUncle = parentB;
+						mateA = parentA;
+						mateB = parentB;
 					}
 				}
 		
 				
 				
-				CrossOver(child,worstParent,worstUncle);
+				CrossOver(child,mateA,mateB);
 			}
 			CalculatePunishment();
 
