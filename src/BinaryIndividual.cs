@@ -66,16 +66,16 @@ namespace GeneticLibrary
 			string chromosome = _chromosome;
 			char[] chromosomeArray = new char[chromosome.Length];
 			chromosome.CopyTo(0,chromosomeArray,0,chromosome.Length);
-			ArrayList alreadyMutatedCharArray = new ArrayList();
+			ArrayList alreadyMutatedPositions = new ArrayList();
 			int positionInString=0, i=0;
 
 			while(i<_numberOfMutations){
 				positionInString = _random.Next((chromosome.Length));
-				if(alreadyMutatedCharArray.Contains(positionInString))
+				if(alreadyMutatedPositions.Contains(positionInString))
 					continue;
 
 				chromosomeArray[positionInString] = Mutation.MutateBit(chromosomeArray[positionInString]);
-				alreadyMutatedCharArray.Add(positionInString);
+				alreadyMutatedPositions.Add(positionInString);
 				i++;
 			}
 
